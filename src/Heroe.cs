@@ -223,7 +223,6 @@ public class Heroe : MonoBehaviour {
 	//Usa magia de tipo enviado
 	public void Magic(Villano villano,string tipo){
 		animator.SetTrigger("magic");
-		gameObject.SendMessage("Magia",tipo);
 		//Magias/susceptibilidades
 		if(tipo=="fuego"){
 			gameObject.SendMessage("MagiaFuegoAtaque",villano);
@@ -234,6 +233,7 @@ public class Heroe : MonoBehaviour {
 		if(tipo=="rayo"){
 			gameObject.SendMessage("MagiaElectroAtaque",villano);
 		}
+		gameObject.SendMessage("Magia",tipo);
 	}
 	//Magias/susceptibilidades al aliado
 	public bool MagicCura(Heroe heroe,string tipo){

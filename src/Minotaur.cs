@@ -42,7 +42,7 @@ public class Minotaur : MonoBehaviour
     {
         mg.Activaevento("Minotauro golpeado");
     }
-    public void MagiaEscudo(Heroe heroe)
+    public void MagiaEscudo(Heroe _heroe)
     {
         // The message appears before the mana check, so it shows even when the spell fails. A
         // second message then replaces it.
