@@ -58,7 +58,7 @@ namespace UnityEngine
 
         public bool activeSelf => activo;
 
-        public bool activeInHierarchy => activo && !destruido && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
+        internal bool activeInHierarchy => activo && !destruido && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
         public void SetActive(bool value)
         {
@@ -303,7 +303,7 @@ namespace UnityEngine
         public Quaternion rotation;
         internal List<Transform> children = new List<Transform>();
 
-        public Transform parent { get; private set; }
+        internal Transform parent { get; private set; }
 
         /// <summary>
         /// Kept in the rotation; nothing here turns the object.

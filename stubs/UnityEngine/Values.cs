@@ -37,8 +37,6 @@ namespace UnityEngine
     public struct Quaternion
     {
         internal Vector3 euler;
-
-        public static Quaternion identity => new Quaternion();
     }
 
     public struct Color
