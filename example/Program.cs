@@ -41,6 +41,13 @@ public static class Juego
             {
                 botones.SendMessage(partes[0]);
             }
+            Engine.Frame(Fotograma);
+            if ((GameObject.Find("Manager") ?? GameObject.Find("Menu")) != botones)
+            {
+                // The click loaded a scene: it is shown after its first frame.
+                Engine.Frame(Fotograma);
+            }
+            return;
         }
         Engine.Frame(Fotograma);
     }

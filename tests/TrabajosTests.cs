@@ -16,9 +16,9 @@ public class TrabajosTests : Partida
     {
         Cargar("Menu");
         Pulsar("BotonJugar");
-        Esperar(0.1f);
         Assert.False(Manager.continuar);
         Assert.Equal("caminando", mg.estado);
+        Assert.Equal(new[] { "120", "2" }, new[] { wizard.Vida.text, mg.Pocionvida.text });
 
         Cargar("Menu");
         Pulsar("BotonContinuar");
