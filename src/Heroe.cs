@@ -254,8 +254,6 @@ public class Heroe : MonoBehaviour {
 			}
 		}
 		if(tipo=="escudo"){
-			// The shield counter is set to 3 before the effect message.
-			mg.escudo=3;
 			gameObject.SendMessage("MagiaEscudo",heroe);
 			return true;
 		}

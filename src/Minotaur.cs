@@ -50,6 +50,7 @@ public class Minotaur : MonoBehaviour
         if (heroe.mana >= costeMagia)
         {
             Mana();
+            mg.escudo = 3;
             for (int i=0;i < mg.heroes.Length; i++)
             {
                 if (mg.heroes[i].estado =="vivo")

@@ -89,6 +89,8 @@ public class ReglasTests : Partida
         Pulsar("BotonMagiaMinotauroaccion escudo");
         Assert.Equal("No tienes suficientes PM", Evento);
         Assert.Equal(10, minotaur.mana);
+        warrior.Hit(15);
+        Assert.Equal(135, warrior.vida);
 
         warrior.mana = 5;
         warrior.Tecnic(enemigo);
