@@ -807,6 +807,7 @@ public class Manager : MonoBehaviour
     }
     public void BotonVolverPausa()
     {
+        pause = false;
         PanelPausa.SetActive(false);
     }
     public void BotonUltimate()

@@ -400,14 +400,13 @@ public class TrabajosTests : Partida
     [Fact]
     public void Pausa_EscapeMuestraYOcultaElPanel()
     {
-        bool[] mostrado = { true, false, true };
-        for (int i = 0; i < 3; i++)
+        string[] lineas = { "tecla Escape", "tecla Escape", "tecla Escape", "BotonVolverPausa", "tecla Escape" };
+        bool[] mostrado = { true, false, true, false, true };
+        for (int i = 0; i < 5; i++)
         {
-            Pulsar("tecla Escape");
+            Pulsar(lineas[i]);
             Assert.Equal(mostrado[i], mg.PanelPausa.activeSelf);
         }
-        Pulsar("BotonVolverPausa");
-        Assert.False(mg.PanelPausa.activeSelf);
     }
 
     [Fact]
