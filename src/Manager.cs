@@ -150,6 +150,7 @@ public class Manager : MonoBehaviour
         botonx1.SetActive(true);
         botonx2.SetActive(false);
         botonx4.SetActive(false);
+        Time.timeScale = 1;
         ultimate = false;
     }
 

@@ -420,6 +420,11 @@ public class TrabajosTests : Partida
             Assert.Equal(escalas[i], Time.timeScale);
             Assert.Equal(new[] { escalas[i] == 1, escalas[i] == 2, escalas[i] == 4 }, new[] { mg.botonx1.activeSelf, mg.botonx2.activeSelf, mg.botonx4.activeSelf });
         }
+
+        // A new scene starts again at 1x.
+        Pulsar("Botonx1");
+        Pulsar("BotonNuevapartida");
+        Assert.Equal(1, Time.timeScale);
     }
 
     [Fact]
