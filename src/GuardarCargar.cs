@@ -35,6 +35,10 @@ public class GuardarCargar : MonoBehaviour
         f.WriteLine(heroe[2].mana);
         f.WriteLine(mg.PocionVida);
         f.WriteLine(mg.PocionMana);
+        f.WriteLine(mg.lugar);
+        f.WriteLine(heroe[0].estado);
+        f.WriteLine(heroe[1].estado);
+        f.WriteLine(heroe[2].estado);
         f.Close();
         print("Partida guardada...");
     }
@@ -58,6 +62,10 @@ public class GuardarCargar : MonoBehaviour
         heroe[2].mana=int.Parse(f.ReadLine());
         mg.PocionVida=int.Parse(f.ReadLine());
         mg.PocionMana=int.Parse(f.ReadLine());
+        mg.lugar=f.ReadLine();
+        heroe[0].estado=f.ReadLine();
+        heroe[1].estado=f.ReadLine();
+        heroe[2].estado=f.ReadLine();
         f.Close();
         print("Partida Cargada...");
     }

@@ -129,7 +129,7 @@ public class Manager : MonoBehaviour
         {
             // SendMessage reaches the "Cargar" handler on any component of this GameObject, so the
             // load logic lives on a sibling component.
-            gameObject.SendMessage("Cargar", "partida.txt");
+            gameObject.SendMessage("Cargar", "/partida.txt");
         }
         crystalselector.SetActive(false);
         for (int i = 0; i < panelcontrol.Length; i++)
@@ -279,7 +279,7 @@ public class Manager : MonoBehaviour
     /// </summary>
     public void Load()
     {
-        gameObject.SendMessage("Guardar", "partida.txt");
+        gameObject.SendMessage("Guardar", "/partida.txt");
         Activaevento("Partida Guardada");
     }
     /// <summary>

@@ -15,11 +15,12 @@ using Xunit;
 public abstract class Partida
 {
     protected static readonly string Carpeta = Path.Combine(Path.GetTempPath(), "juego-tests");
-    protected static readonly string Archivo = Carpeta + "partida.txt";
+    protected static readonly string Archivo = Path.Combine(Carpeta, "partida.txt");
 
     protected Partida()
     {
         Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", Carpeta);
+        Directory.CreateDirectory(Carpeta);
         File.Delete(Archivo);
         UnityEngine.Random.InitState(1);
         Time.timeScale = 1;

@@ -52,18 +52,22 @@ public class TrabajosTests : Partida
     public void PuntoDeGuardado_GuardaYContinuarLoRecupera()
     {
         wizard.vida = 77;
+        minotaur.vida = 0;
+        minotaur.estado = "muerto";
         minotaur.mana = 3;
         mg.PocionMana = 4;
+        mg.lugar = "castillo";
         Hasta(() => mg.Panelevento.activeSelf);
         Assert.Equal("Partida Guardada", Evento);
         string[] guardado = File.ReadAllLines(Archivo);
-        Assert.Equal(new[] { "77", "60", "150", "50", "200", "3", "2", "4" }, guardado[3..]);
+        Assert.Equal(new[] { "77", "60", "150", "50", "0", "3", "2", "4", "castillo", "vivo", "vivo", "muerto" }, guardado[3..]);
         float x = Camera.main.transform.position.x;
 
         Cargar("Menu");
         Pulsar("BotonContinuar");
         Esperar(0.1f);
-        Assert.Equal(new[] { 77, 60, 150, 50, 200, 3, 2, 4 }, new[] { wizard.vida, wizard.mana, warrior.vida, warrior.mana, minotaur.vida, minotaur.mana, mg.PocionVida, mg.PocionMana });
+        Assert.Equal(new[] { 77, 60, 150, 50, 0, 3, 2, 4 }, new[] { wizard.vida, wizard.mana, warrior.vida, warrior.mana, minotaur.vida, minotaur.mana, mg.PocionVida, mg.PocionMana });
+        Assert.Equal(new[] { "castillo", "vivo", "vivo", "muerto" }, new[] { mg.lugar, wizard.estado, warrior.estado, minotaur.estado });
         Assert.InRange(Camera.main.transform.position.x, x, x + 0.2f);
     }
 
