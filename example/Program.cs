@@ -120,7 +120,8 @@ public static class Program
                     Console.WriteLine("  " + (i == mg.crystalPosition ? "*" : " ") + i + " " + mg.villanos[i].name + ": vida " + mg.villanos[i].vida + ", " + mg.villanos[i].estado);
                 }
             }
-            Console.WriteLine("  selector " + mg.crystalPosition + ", pociones: vida " + mg.Pocionvida.text + ", mana " + mg.Pocionmana.text);
+            // The Manager's own counters: it leaves their texts as they were while a message shows.
+            Console.WriteLine("  selector " + mg.crystalPosition + ", pociones: vida " + mg.PocionVida + ", mana " + mg.PocionMana);
         }
         if (Engine.sounds.Count > 0)
         {
