@@ -545,6 +545,7 @@ public class Manager : MonoBehaviour
                     CombateTurno = "Heroes";
                     TurnoVillano = 0;
                 }
+                return;
             }
             ContadorTurno -= Time.deltaTime;
             if (ContadorTurno <= 0)
@@ -556,8 +557,6 @@ public class Manager : MonoBehaviour
                 {
                     objetihvo = UnityEngine.Random.Range(0, heroes.Length);
                 } while (heroes[objetihvo].estado != "vivo");
-                // Same frame as the skip above: if that skip wrapped TurnoVillano to 0, the
-                // villain in slot 0 acts at once.
                 villanos[TurnoVillano].Turno(heroes[objetihvo]);
                 ContadorTurno = 2;
                 TurnoVillano++;
