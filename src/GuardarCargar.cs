@@ -48,7 +48,7 @@ public class GuardarCargar : MonoBehaviour
         if(!File.Exists(Application.persistentDataPath+ archivo)){
            return;
         }
-        StreamReader f= new StreamReader(Application.persistentDataPath+ archivo);
+        using StreamReader f= new StreamReader(Application.persistentDataPath+ archivo);
         Vector3 posicion;
         posicion.x=float.Parse(f.ReadLine());
         posicion.y=float.Parse(f.ReadLine());
