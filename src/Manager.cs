@@ -475,9 +475,12 @@ public class Manager : MonoBehaviour
         if (contadorenemigos == 4)
         {
             TurnoHeroe = 0;
-            // Runs every frame until Caminando changes estado, so several invokes can pile up
-            // during that second.
-            Invoke("Caminando", 1);
+            // Runs every frame until Caminando changes estado, so it schedules the call only when
+            // none is pending.
+            if (!IsInvoking("Caminando"))
+            {
+                Invoke("Caminando", 1);
+            }
             return;
         }
         

@@ -258,6 +258,14 @@ namespace UnityEngine
             Engine.Programar(time, this, methodName, null);
         }
 
+        /// <summary>
+        /// Whether a call of that name from Invoke is still to come.
+        /// </summary>
+        public bool IsInvoking(string methodName)
+        {
+            return Engine.pendientes.Exists(pendiente => pendiente.script == this && pendiente.metodo == methodName);
+        }
+
         public static void print(object message)
         {
             Console.WriteLine(message);
