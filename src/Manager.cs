@@ -403,9 +403,8 @@ public class Manager : MonoBehaviour
         estado = "combate";
     }
     /// <summary>
-    /// The boss stands in slot 0 but is drawn at position 1, and slot 1 takes the placeholder at
-    /// position 0. Selector moves use enemyposition[crystalPosition], so the marker for slot 0
-    /// shows at position 0.
+    /// The boss stands in slot 0 and is drawn at position 0, where the selector and the spell
+    /// effects for slot 0 show, since they use enemyposition[crystalPosition].
     /// </summary>
     public void IniciaCombateBoss()
     {
@@ -417,8 +416,8 @@ public class Manager : MonoBehaviour
         Music(Combatmusic);
         if (lugar == "bosque")
         {
-            villanos[0] = Instantiate(Bossbosque, enemyposition[1].position, transform.rotation).GetComponent<Villano>();
-            villanos[1] = Instantiate(enemigoFalso, enemyposition[0].position, transform.rotation).GetComponent<Villano>();
+            villanos[0] = Instantiate(Bossbosque, enemyposition[0].position, transform.rotation).GetComponent<Villano>();
+            villanos[1] = Instantiate(enemigoFalso, enemyposition[1].position, transform.rotation).GetComponent<Villano>();
             for (int i = 2; i < enemyposition.Length; i++)
             {
                 villanos[i] = Instantiate(enemigoFalso, enemyposition[i].position, transform.rotation).GetComponent<Villano>();
@@ -430,8 +429,8 @@ public class Manager : MonoBehaviour
             // Arms the one-time ultimate check in Combate; it only fires in the castillo boss
             // fight.
             ultimate = true;
-            villanos[0] = Instantiate(Bosscastillo, enemyposition[1].position, transform.rotation).GetComponent<Villano>();
-            villanos[1] = Instantiate(enemigoFalso, enemyposition[0].position, transform.rotation).GetComponent<Villano>();
+            villanos[0] = Instantiate(Bosscastillo, enemyposition[0].position, transform.rotation).GetComponent<Villano>();
+            villanos[1] = Instantiate(enemigoFalso, enemyposition[1].position, transform.rotation).GetComponent<Villano>();
             for (int i = 2; i < enemyposition.Length; i++)
             {
                 villanos[i] = Instantiate(enemigoFalso, enemyposition[i].position, transform.rotation).GetComponent<Villano>();
