@@ -218,6 +218,7 @@ public class Manager : MonoBehaviour
             {    
                 pause = true;
                 PanelPausa.SetActive(true);
+                Time.timeScale = 0;
             }
         }
         // Cycles 1x, 2x, 4x, then back to 1x. The buttons shown must stay in step with velocidad,
@@ -811,6 +812,8 @@ public class Manager : MonoBehaviour
     {
         pause = false;
         PanelPausa.SetActive(false);
+        // Back to the speed that velocidad 0, 1, 2 stands for: 1x, 2x, 4x.
+        Time.timeScale = 1 << velocidad;
     }
     public void BotonUltimate()
     {
