@@ -62,10 +62,11 @@ public class GuardarCargar : MonoBehaviour
         heroe[2].mana=int.Parse(f.ReadLine());
         mg.PocionVida=int.Parse(f.ReadLine());
         mg.PocionMana=int.Parse(f.ReadLine());
-        mg.lugar=f.ReadLine();
-        heroe[0].estado=f.ReadLine();
-        heroe[1].estado=f.ReadLine();
-        heroe[2].estado=f.ReadLine();
+        // A save written before lugar and estado were kept ends here: they stay as they are.
+        mg.lugar=f.ReadLine() ?? mg.lugar;
+        heroe[0].estado=f.ReadLine() ?? heroe[0].estado;
+        heroe[1].estado=f.ReadLine() ?? heroe[1].estado;
+        heroe[2].estado=f.ReadLine() ?? heroe[2].estado;
         f.Close();
         print("Partida Cargada...");
     }

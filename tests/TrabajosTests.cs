@@ -69,6 +69,12 @@ public class TrabajosTests : Partida
         Assert.Equal(new[] { 77, 60, 150, 50, 0, 3, 2, 4 }, new[] { wizard.vida, wizard.mana, warrior.vida, warrior.mana, minotaur.vida, minotaur.mana, mg.PocionVida, mg.PocionMana });
         Assert.Equal(new[] { "castillo", "vivo", "vivo", "muerto" }, new[] { mg.lugar, wizard.estado, warrior.estado, minotaur.estado });
         Assert.InRange(Camera.main.transform.position.x, x, x + 0.2f);
+
+        // A save from before lugar and estado were kept: they stay as the scene sets them.
+        File.WriteAllLines(Archivo, guardado[..11]);
+        Cargar("Menu");
+        Pulsar("BotonContinuar");
+        Assert.Equal(new[] { "bosque", "vivo" }, new[] { mg.lugar, wizard.estado });
     }
 
     [Fact]
