@@ -553,14 +553,14 @@ public class Manager : MonoBehaviour
             ContadorTurno -= Time.deltaTime;
             if (ContadorTurno <= 0)
             {
-                int objetihvo;
+                int objetivo;
                 // Picks random heroes until it finds one that is alive. This ends only because
                 // combat returns earlier when all three are dead.
                 do
                 {
-                    objetihvo = UnityEngine.Random.Range(0, heroes.Length);
-                } while (heroes[objetihvo].estado != "vivo");
-                villanos[TurnoVillano].Turno(heroes[objetihvo]);
+                    objetivo = UnityEngine.Random.Range(0, heroes.Length);
+                } while (heroes[objetivo].estado != "vivo");
+                villanos[TurnoVillano].Turno(heroes[objetivo]);
                 ContadorTurno = 2;
                 TurnoVillano++;
                 
@@ -597,15 +597,15 @@ public class Manager : MonoBehaviour
         // Counts slots that cannot be targeted. The do-while below only runs while at least one is
         // left, so it cannot loop forever. It still stops only on "vivo", so a slot in any other
         // state keeps the loop going.
-        int a = 0;
+        int fueraDeCombate = 0;
         foreach (Villano villano in villanos)
         {
             if (villano.estado == "muerto" || villano.estado == "huir")
             {
-                a = a + 1;
+                fueraDeCombate = fueraDeCombate + 1;
             }
         }
-        if (a < 4)
+        if (fueraDeCombate < 4)
         {
             do
             {
@@ -620,15 +620,15 @@ public class Manager : MonoBehaviour
     }
     public void BotonFlechaAbajo()
     {
-        int a = 0;
+        int fueraDeCombate = 0;
         foreach (Villano villano in villanos)
         {
             if (villano.estado == "muerto" || villano.estado == "huir")
             {
-                a = a + 1;
+                fueraDeCombate = fueraDeCombate + 1;
             }
         }
-        if (a < 4)
+        if (fueraDeCombate < 4)
         {
             do
             {
