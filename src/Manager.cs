@@ -665,7 +665,6 @@ public class Manager : MonoBehaviour
         panelcontrol[TurnoHeroe].SetActive(false);
         seleccionenemigo.SetActive(false);
         crystalselector.SetActive(false);
-        crystalselector.SetActive(false);
         TurnoHeroe += 1;
         escudo--;
     }
