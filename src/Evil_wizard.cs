@@ -44,12 +44,12 @@ public class Evil_wizard : MonoBehaviour {
 		mg.Activaevento("Ataca el mago negro",-1f);
 		Invoke("Heroehit",1f);
 	}
-	//envia da単o al heroe participante
+	//envia daño al heroe participante
 	public void Heroehit(){
 		heroehit.Hit(Random.Range(Ataquedamage.x,Ataquedamage.y));
 	}
 
-	//Usar magia susceptible a da単o
+	//Usar magia susceptible a daño
 	public void Magic(Heroe heroe){
 		// Fire 30%. Of the remaining 70%, ice 30% (21% overall) and lightning the rest (49%).
 		int suerte=Random.Range(0,100);
@@ -97,9 +97,9 @@ public class Evil_wizard : MonoBehaviour {
 			}
 		}
 	}
-	//envia da単o susceptible al heroe escogido
+	//envia daño susceptible al heroe escogido
 	public void Fuego(){
-		//Envia susceptibilidad y da単o al heroe
+		//Envia susceptibilidad y daño al heroe
 		heroehit.FuegoHit(Random.Range(AtaqueFuego.x,AtaqueFuego.y));
 	}
 

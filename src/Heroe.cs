@@ -29,7 +29,7 @@ public class Heroe : MonoBehaviour {
 		
 	}
 	
-	//El estado cambia en el tiempo de ejecuci√≥n
+	//El estado cambia en el tiempo de ejecución
 	void Update () {
 		Vida.text=vida.ToString();
 		VidaMaxima.text=vidamaxima.ToString();
@@ -46,7 +46,7 @@ public class Heroe : MonoBehaviour {
 		gameObject.SendMessage("Ataque",villano);
 	}
 
-	//reciben el da単o del enemigo
+	//reciben el daño del enemigo
 	public void Hit(int damage){
 		mg.musica.PlayOneShot(mg.hit);
 		//recibe la mitad de damage
@@ -57,7 +57,7 @@ public class Heroe : MonoBehaviour {
 			mg.Activaevento("El escudo reduce el golpeo a la mitad",-1f);
 			mg.indicadordamage(damage/2,"Resist",transform.position);
 		}
-		//recibe el total del da単o
+		//recibe el total del daño
 		else{
 			vida-=damage;
 			animator.SetTrigger("hit");
@@ -96,7 +96,7 @@ public class Heroe : MonoBehaviour {
 		mg.musica.PlayOneShot(mg.herodeath);
 	}
 	
-	//reciben el da√±o del enemigo, fuego melee
+	//reciben el daño del enemigo, fuego melee
 	public void ExplosionHit(int damage){
 		//Es el doble de lo que ataca el melee
 		if(debilidad.Contains("fuego")){
@@ -129,7 +129,7 @@ public class Heroe : MonoBehaviour {
 		}
 	}
 	
-	//reciben el da√±o del enemigo, fuego
+	//reciben el daño del enemigo, fuego
 	public void FuegoHit(int damage){
 		//Es el doble de lo que ataca el melee
 		if(debilidad.Contains("fuego")){
@@ -159,7 +159,7 @@ public class Heroe : MonoBehaviour {
 		}
 	}
 
-	//reciben el da√±o de magia hielo
+	//reciben el daño de magia hielo
 	public void HieloHit(int damage){
 		//Es el doble de lo que ataca el melee
 		if(debilidad.Contains("hielo")){
@@ -190,7 +190,7 @@ public class Heroe : MonoBehaviour {
 		}
 	}
 
-	//reciben el da√±o de magia rayo
+	//reciben el daño de magia rayo
 	public void Rayohit(int damage){
 		///Es el doble de lo que ataca el melee
 		if(debilidad.Contains("rayo")){
@@ -322,7 +322,7 @@ public class Heroe : MonoBehaviour {
 
 		return false;
 	}
-	//Gran da√±o a enemigo de tipo Goliat(Boss)
+	//Gran daño a enemigo de tipo Goliat(Boss)
 	public void VerguenzaHit(){
 		animator.SetTrigger("hit");
 		gameObject.SendMessage("Verguenza");
