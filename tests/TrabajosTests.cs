@@ -43,7 +43,7 @@ public class TrabajosTests : Partida
         warrior.mana = 7;
         mg.PocionVida = 5;
         mg.PocionMana = 6;
-        Esperar(0.05f);
+        Esperar(Juego.Fotograma);
         Assert.Equal(new[] { "99", "150", "7", "50", "5", "6" }, new[] { warrior.Vida.text, warrior.VidaMaxima.text, warrior.Mana.text, warrior.ManaMaxima.text, mg.Pocionvida.text, mg.Pocionmana.text });
         Assert.Equal(new float[] { 99, 150, 7, 50 }, new[] { warrior.Slidervida.value, warrior.Slidervida.maxValue, warrior.Slidermana.value, warrior.Slidermana.maxValue });
     }
