@@ -214,11 +214,6 @@ namespace UnityEngine
             gameObject.SendMessage(methodName);
         }
 
-        public void SendMessage(string methodName, object value)
-        {
-            gameObject.SendMessage(methodName, value);
-        }
-
         internal virtual Component Copiar()
         {
             return (Component)MemberwiseClone();
